@@ -20,15 +20,16 @@ public class job_tests
     [Fact]
     public void dot_grid_covers_the_screen_and_follows_its_size()
     {
-        frames("move 0 0");
         Transform grid = map.grid.transform;
-        float[] xs = Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).position.x).Distinct().ToArray();
+        float[] xs() => Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).position.x).Distinct().ToArray();
+        frames("move 0 0");
         Assert.Equal(3417, grid.childCount);
-        Assert.Equal(-6.6f, xs.Min(), 4);
-        Assert.Equal(0.2f, xs[1] - xs[0], 4);
+        float[] first = xs();
+        Assert.Equal(-6.6f, first.Min(), 4);
+        Assert.Equal(0.2f, first[1] - first[0], 4);
         frames("screen 1000 600", "move 0 0");
         Assert.Equal(4335, grid.childCount);
-        Assert.Equal(-8.4f, Enumerable.Range(0, grid.childCount).Min(i => grid.GetChild(i).position.x), 4);
+        Assert.Equal(-8.4f, xs().Min(), 4);
     }
 
     [Fact]
