@@ -55,8 +55,8 @@ public class grid_manager : MonoBehaviour
             for (float y = -(float)height; y < (float)height; y += 0.2f)
             {
                 //Instantiate a dot at the correct pos parented to Grid
-                GameObject Object = Instantiate(circle, new Vector3(x, y, 3), Quaternion.identity);
-                Object.transform.parent = transform;
+                GameObject dot = Instantiate(circle, new Vector3(x, y, 3), Quaternion.identity);
+                dot.transform.parent = transform;
             }
         }
 
