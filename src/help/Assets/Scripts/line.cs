@@ -34,7 +34,6 @@ public class line : MonoBehaviour
         {
             //Get the mouse pos
             Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            EdgeCollider2D edgeCollider = GetComponent<EdgeCollider2D>();
             //If the edgeCollider is defined
             if (edgeCollider != null)
             {
