@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-// The start: does Unity's part for the scripts, the scene and its frames
+// Does Unity's part for the scripts: builds the scene and runs its frames
 public class map_scene
 {
     // The scene's objects that the frames and the output use

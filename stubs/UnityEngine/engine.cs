@@ -1,5 +1,5 @@
 // A plain stand-in for Unity's engine, which no registry serves and these machines can't run.
-// It holds only the members that the four scripts and the start call: the scene, its frames,
+// It holds only the members that the four scripts and map_scene call: the scene, its frames,
 // the mouse, the window and the camera. Nothing is drawn: Unity's renderer is not rebuilt.
 using System;
 using System.Collections.Generic;

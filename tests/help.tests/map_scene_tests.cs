@@ -4,8 +4,8 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// One test a job, through the scene as the start joins it
-public class job_tests
+// Tests of the editor, run through the scene as map_scene builds it
+public class map_scene_tests
 {
     map_scene map = new map_scene();
 
